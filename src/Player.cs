@@ -1,0 +1,14 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class Player : MonoBehaviour
+{
+	
+    /// <summary>
+    /// Empty; the class adds no behaviour of its own.
+    /// </summary>
+    public virtual void Main()
+	{
+	}
+}
