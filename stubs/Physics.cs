@@ -26,14 +26,13 @@ namespace UnityEngine
 			transform.position = new Vector3(before.x + motion.x, before.y + motion.y, before.z + motion.z);
 			foreach (GameObject other in Scene.objects.ToArray())
 			{
-				foreach (Collider collider in other.components.OfType<Collider>().ToArray())
+				float now = Vector3.Distance(transform.position, other.transform.position);
+				if (other == gameObject || !Scene.objects.Contains(other) || now >= Vector3.Distance(before, other.transform.position))
 				{
-					float now = Vector3.Distance(transform.position, other.transform.position);
-					if (other == gameObject || !Scene.objects.Contains(other) || now >= radius + collider.radius
-						|| now >= Vector3.Distance(before, other.transform.position))
-					{
-						continue;
-					}
+					continue;
+				}
+				foreach (Collider collider in other.components.OfType<Collider>().Where(c => now < radius + c.radius).ToArray())
+				{
 					if (collider.isTrigger)
 					{
 						gameObject.Send("OnTriggerEnter", collider);
