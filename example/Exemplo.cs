@@ -18,7 +18,7 @@ public static class Exemplo
 	static void Jogo()
 	{
 		// The bullet prefab stays out of the scene; only its copies go in.
-		GameObject bala = new GameObject("bala", typeof(Collider), typeof(Bala));
+		GameObject bala = new GameObject("bala", typeof(Collider), typeof(Rigidbody), typeof(Bala));
 		bala.tag = "bala";
 		((Collider)bala.GetComponent(typeof(Collider))).radius = 2;
 		GameObject jogador = Objeto("Jogador", 0, 0, 0, typeof(CharacterController), typeof(MoveCC));

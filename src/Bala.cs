@@ -17,9 +17,9 @@ public class Bala : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Any controller contact removes the bullet, whatever it hit.
+	/// Any collision removes the bullet, whatever it hit.
 	/// </summary>
-	public virtual void OnControllerColliderHit(ControllerColliderHit colisao)
+	public virtual void OnCollisionEnter(Collision colisao)
 	{
 		UnityEngine.Object.Destroy(this.gameObject);
 	}

@@ -121,11 +121,12 @@ namespace UnityEngine
 			Application.levels[level]();
 		}
 
-		// Start on new scripts, then Update on every script, then OnGUI; a level asked for is
-		// loaded at the end.
+		// Start on new scripts, then Update on every script, then the bodies' collisions, then
+		// OnGUI; a level asked for is loaded at the end.
 		public static void Frame()
 		{
 			MonoBehaviour[] scripts = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray();
+			Dictionary<Rigidbody, Vector3> bodies = objects.SelectMany(o => o.components.OfType<Rigidbody>()).ToDictionary(b => b, b => b.transform.position);
 			foreach (MonoBehaviour script in scripts.Where(s => !s.started))
 			{
 				script.started = true;
@@ -134,6 +135,10 @@ namespace UnityEngine
 			foreach (MonoBehaviour script in scripts)
 			{
 				script.Receive("Update", null);
+			}
+			foreach (var (body, before) in bodies.Where(b => objects.Contains(b.Key.gameObject)))
+			{
+				body.Step(before);
 			}
 			GUI.buttons.Clear();
 			foreach (MonoBehaviour script in scripts)

@@ -63,7 +63,7 @@ public class JogoTests
 
 	static GameObject Projetil()
 	{
-		return new GameObject("bala", typeof(Collider), typeof(Bala)) { tag = "bala" };
+		return new GameObject("bala", typeof(Collider), typeof(Rigidbody), typeof(Bala)) { tag = "bala" };
 	}
 
 	static List<GameObject> Balas()
@@ -192,15 +192,16 @@ public class JogoTests
 	}
 
 	[Fact]
-	public void Bala_VoaESomeAoSerTocada()
+	public void Bala_VoaESomeAoBater()
 	{
 		GameObject bala = Projetil();
 		bala.transform.eulerAngles = new Vector3(0, 90, 0);
 		Scene.objects.Add(bala);
+		Objeto("parede", 20.5f, 0, typeof(Collider));
 		Scene.Frame();
 		Perto(10, 0, 0, bala.transform.position);
-		GameObject outro = Objeto("outro", 10, -1.5f, typeof(CharacterController));
-		((CharacterController)outro.GetComponent(typeof(CharacterController))).Move(new Vector3(0, 0, 1));
+		Assert.Contains(bala, Scene.objects);
+		Scene.Frame();
 		Assert.DoesNotContain(bala, Scene.objects);
 	}
 
