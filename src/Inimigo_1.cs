@@ -80,8 +80,6 @@ public class Inimigo_1 : MonoBehaviour
 	
 	public virtual void OnControllerColliderHit(ControllerColliderHit colisao)
 	{
-		System.String nome_colidiu = null;
-		nome_colidiu = colisao.gameObject.name;
 		// Floor contacts tagged "chao" are ignored so walking does not count as hitting something.
 		if ((colisao.gameObject.tag != "chao"))
 		{

@@ -75,8 +75,6 @@ public class Inimigo_2 : MonoBehaviour
 	
 	public virtual void OnControllerColliderHit(ControllerColliderHit colisao)
 	{
-		System.String nome_colidiu = null;
-		nome_colidiu = colisao.gameObject.name;
 		// Floor contacts tagged "chao" do not start a dodge.
 		if ((colisao.gameObject.tag != "chao"))
 		{

@@ -74,8 +74,6 @@ public class Inimigo_3 : MonoBehaviour
 	
 	public virtual void OnControllerColliderHit(ControllerColliderHit colisao)
 	{
-		System.String nome_colidiu = null;
-		nome_colidiu = colisao.gameObject.name;
 		// Floor contacts tagged "chao" do not start a dodge.
 		if ((colisao.gameObject.tag != "chao"))
 		{

@@ -68,8 +68,7 @@ public class MoveCC : MonoBehaviour
 	
 	public virtual void OnTriggerEnter(Collider colisao)
 	{
-		System.String nome_colidiu = null;
-		nome_colidiu = colisao.gameObject.name;
+		string nome_colidiu = colisao.gameObject.name;
 		// Teleports by trigger name; the two triggers send the player to the same x and z on
 		// different floors, facing 90 degrees.
 		if ((nome_colidiu == "Desce_Escada"))
