@@ -84,9 +84,8 @@ public class Inimigo_1 : MonoBehaviour
 		if ((colisao.gameObject.tag != "chao"))
 		{
 			// Rolls the body a little about z and sets a one second dodge timer.
-			float novoZ = this.transform.eulerAngles.z + 50 * Time.deltaTime;
 			Vector3 angulos = this.transform.eulerAngles;
-			angulos.z = novoZ;
+			angulos.z += 50 * Time.deltaTime;
 			this.transform.eulerAngles = angulos;
 			tempo_desvia = 1;
 		}

@@ -78,9 +78,8 @@ public class Inimigo_5 : MonoBehaviour
 		// Floor contacts tagged "chao" do not start a dodge.
 		if ((colisao.gameObject.tag != "chao"))
 		{
-			float novoZ = this.transform.eulerAngles.z + 50 * Time.deltaTime;
 			Vector3 angulos = this.transform.eulerAngles;
-			angulos.z = novoZ;
+			angulos.z += 50 * Time.deltaTime;
 			this.transform.eulerAngles = angulos;
 			tempo_desvia = 1;
 		}

@@ -18,16 +18,14 @@ public class MoveCC : MonoBehaviour
 		if (Input.GetKey("e"))
 		{
 			// Holding E turns right and Q turns left at 90 degrees per second.
-			float novoY = this.transform.eulerAngles.y + 90 * Time.deltaTime;
 			Vector3 angulos = this.transform.eulerAngles;
-			angulos.y = novoY;
+			angulos.y += 90 * Time.deltaTime;
 			this.transform.eulerAngles = angulos;
 		}
 		if (Input.GetKey("q"))
 		{
-			float novoY = this.transform.eulerAngles.y - 90 * Time.deltaTime;
 			Vector3 angulos = this.transform.eulerAngles;
-			angulos.y = novoY;
+			angulos.y -= 90 * Time.deltaTime;
 			this.transform.eulerAngles = angulos;
 		}
 		// Turns the input into the player's facing direction before moving.
@@ -74,17 +72,15 @@ public class MoveCC : MonoBehaviour
 		if ((nome_colidiu == "Desce_Escada"))
 		{
 			this.transform.position = new Vector3(-262, -8, -70);
-			int novoY = 90;
 			Vector3 angulos = this.transform.eulerAngles;
-			angulos.y = novoY;
+			angulos.y = 90;
 			this.transform.eulerAngles = angulos;
 		}
 		if ((nome_colidiu == "Desce_Escritorios"))
 		{
 			this.transform.position = new Vector3(-262, 17, -70);
-			int novoY = 90;
 			Vector3 angulos = this.transform.eulerAngles;
-			angulos.y = novoY;
+			angulos.y = 90;
 			this.transform.eulerAngles = angulos;
 		}
 	}
